@@ -30,7 +30,7 @@ namespace RhinoXNA
 
         public override void Render()
         {
-            
+            _projModel.Render();
         }
     }
 }

@@ -11,6 +11,10 @@ namespace RhinoXNA.RhinoGraphics.Rhino2D.RhinoHUD
     {
         public void Update(GameTime gameTime)
         {
+            foreach (HUDComponent c in this)
+            {
+                c.Update(gameTime);
+            }
         }
     }
 }
