@@ -125,10 +125,11 @@ namespace Example
             // The loader's classes come from its own load of Example.exe, so the player is found by
             // the library's type.
             Player = (RhinoPlayer2D)_graphicsComp.Find(c => c is RhinoPlayer2D);
-            Ship = new ModelEntity(adapter.SpriteBatch, camera, adapter.AspectRatio, adapter.ContentManager.Load<Model>("ship"), new Vector3(0, 0, 0), new Vector3(1, 1, 1), 10);
+            Model ship = adapter.ContentManager.Load<Model>("ship");
+            Ship = new ModelEntity(adapter.SpriteBatch, camera, adapter.AspectRatio, ship, new Vector3(0, 0, 0), new Vector3(1, 1, 1), 10);
             _graphicsComp.Add(Ship);
-            _characters.Add(new Enemy(adapter.ContentManager.Load<Model>("ship"), new Vector3(-50, 0, -300), new Vector3(1, 1, 1), 10, this));
-            _characters.Add(new Enemy(adapter.ContentManager.Load<Model>("ship"), new Vector3(50, 0, -300), new Vector3(1, 1, 1), 10, this));
+            _characters.Add(new Enemy(ship, new Vector3(-50, 0, -300), new Vector3(1, 1, 1), 10, this));
+            _characters.Add(new Enemy(ship, new Vector3(50, 0, -300), new Vector3(1, 1, 1), 10, this));
             _hud.Add(new ScoreHUD(adapter, Player));
         }
 
