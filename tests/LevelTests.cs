@@ -82,11 +82,13 @@ namespace RhinoXNA.Tests
         public void ModelRenderSetsTheEffectsMatricesAndDrawsTheMesh()
         {
             Model ship = Ship();
-            ModelEntity entity = new ModelEntity(_adapter.SpriteBatch, _camera, _adapter.AspectRatio, ship, new Vector3(10, 0, 0), new Vector3(2, 2, 2), 5);
-            entity.Rotation = new Vector3(0, MathHelper.ToRadians(90), 0);
+            ModelEntity entity = new ModelEntity(_adapter.SpriteBatch, _camera, _adapter.AspectRatio, ship, new Vector3(10, 0, 0), new Vector3(1, 2, 3), 5);
+            entity.Rotation = new Vector3(0.5f, 1, 1.5f);
             BasicEffect effect = ship.Meshes[0].Effects[0];
 
             Assert.Equal("Draw mesh ship at (10, 0, 0)", Game.Drawn(entity.Render).Trim());
+            Assert.Equal(Matrix.CreateScale(new Vector3(1, 2, 3)) * Matrix.CreateRotationX(0.5f) * Matrix.CreateRotationY(1)
+                * Matrix.CreateRotationZ(1.5f) * Matrix.CreateTranslation(new Vector3(10, 0, 0)), effect.World);
             Assert.Equal(Matrix.CreateLookAt(new Vector3(0, 0, 50), new Vector3(0, 0, 0), Vector3.Up), effect.View);
             Assert.Equal(Matrix.CreatePerspectiveFieldOfView(MathHelper.ToRadians(45), 4f / 3f, 1, 100000), effect.Projection);
         }
