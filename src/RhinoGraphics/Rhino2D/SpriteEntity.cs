@@ -40,7 +40,7 @@ namespace RhinoXNA.RhinoGraphics.Rhino2D
             Position = RhinoLoader.GetPosition(adapter, _tex, parameters[3], parameters[4]);
             // Rotation must be a whole number of degrees, since Convert.ToInt32 rejects a string
             // like "45.5".
-            Rotation = MathHelper.ToRadians((float)Convert.ToInt32(parameters[5]));
+            Rotation = MathHelper.ToRadians(Convert.ToInt32(parameters[5]));
             Scale = new Vector2(float.Parse(parameters[6]), float.Parse(parameters[7]));
             Layer = float.Parse(parameters[8]);
             SourceRect = new Rectangle(Convert.ToInt32(parameters[10]), Convert.ToInt32(parameters[11]), 
