@@ -61,25 +61,25 @@ namespace RhinoXNA
             _model.CopyAbsoluteBoneTransformsTo(transforms);
             foreach (ModelMesh mesh in _model.Meshes)
             {
-                foreach (BasicEffect effects in mesh.Effects)
+                foreach (BasicEffect effect in mesh.Effects)
                 {
-                    effects.Begin();
-                    foreach (EffectPass pass in effects.CurrentTechnique.Passes)
+                    effect.Begin();
+                    foreach (EffectPass pass in effect.CurrentTechnique.Passes)
                     {
                         pass.Begin();
-                        effects.EnableDefaultLighting();
+                        effect.EnableDefaultLighting();
                         // The order is scale, then rotate X, Y, Z, then translate. Translating
                         // earlier would rotate the model around the world origin.
-                        effects.World = transforms[mesh.ParentBone.Index] * Matrix.CreateScale(Scale)
+                        effect.World = transforms[mesh.ParentBone.Index] * Matrix.CreateScale(Scale)
                             * Matrix.CreateRotationX(Rotation.X) * Matrix.CreateRotationY(Rotation.Y) * Matrix.CreateRotationZ(Rotation.Z)
                             * Matrix.CreateTranslation(Position);
-                        effects.View = Matrix.CreateLookAt(_cam.Position, _cam.LookAt, Vector3.Up);
+                        effect.View = Matrix.CreateLookAt(_cam.Position, _cam.LookAt, Vector3.Up);
                         // Uses a 45 degree field of view; geometry nearer than 1 or farther than
                         // 100000 units is clipped.
-                        effects.Projection = Matrix.CreatePerspectiveFieldOfView(MathHelper.ToRadians(45.0f), this._aspectRatio, 1.0f, 100000.0f);
+                        effect.Projection = Matrix.CreatePerspectiveFieldOfView(MathHelper.ToRadians(45.0f), this._aspectRatio, 1.0f, 100000.0f);
                         pass.End();
                     }
-                    effects.End();
+                    effect.End();
                 }
                 mesh.Draw();
             }
