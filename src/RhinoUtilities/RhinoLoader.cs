@@ -52,10 +52,10 @@ namespace RhinoXNA.RhinoUtilities
                                 List<string> data = new List<string>(obj);
                                 // Every listed type needs a constructor taking the adapter and the
                                 // full field list, including the key itself at index zero.
-                                Object button = Activator.CreateInstance(t, new object[] { adapter, data });
+                                Object component = Activator.CreateInstance(t, new object[] { adapter, data });
                                 // The "as" cast adds null to the list when the created object does
                                 // not implement the interface.
-                                toBeReturned.Add(button as IRhinoGraphicsComponent);
+                                toBeReturned.Add(component as IRhinoGraphicsComponent);
                             }
                         }
                     }
