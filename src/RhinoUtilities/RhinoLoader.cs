@@ -231,7 +231,7 @@ namespace RhinoXNA.RhinoUtilities
         /// </summary>
         public static Vector2 GetBoundingVolume(Microsoft.Xna.Framework.Graphics.Texture2D texture, string width, string height)
         {
-            Vector2 data = new Vector2(0, 0);
+            Vector2 data = Vector2.Zero;
             if (width.ToLower() == "width")
                 data.X = texture.Width;
             else

@@ -13,6 +13,11 @@ namespace Microsoft.Xna.Framework
         public float X;
         public float Y;
 
+        public static Vector2 Zero
+        {
+            get { return new Vector2(0, 0); }
+        }
+
         public Vector2(float x, float y)
         {
             X = x;
